@@ -7,4 +7,8 @@ namespace Duende.IdentityServer.EntityFramework.Entities;
 /// </summary>
 public class Client
 {
+    /// <summary>
+    /// The client's identifier.
+    /// </summary>
+    public string ClientId { get; set; }
 }

@@ -62,7 +62,8 @@ public class ClientIdPrefixRule : IConfigurationRuleMetadata, IConfigurationRule
     /// </summary>
     public List<ConfigurationIssueView> ValidateWithContext(ValidationContext context, string configuration, string messageTemplate, string fixDescriptionTemplate, ConfigurationIssueTypeView issueType)
     {
-        var prefix = JsonDocument.Parse(configuration).RootElement.GetProperty("prefix").GetString();
+        using var document = JsonDocument.Parse(configuration);
+        var prefix = document.RootElement.GetProperty("prefix").GetString();
 
         return context.Clients
             .Where(client => !client.ClientId.StartsWith(prefix, StringComparison.Ordinal))

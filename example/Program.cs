@@ -28,7 +28,6 @@ foreach (var parameter in descriptor.Metadata.Parameters)
 }
 
 // 4. Store it in the rule table and read it back.
-ConfigurationRule stored;
 using (var context = new ExampleStoreDbContext())
 {
     IAdminConfigurationStoreDbContext store = context;
@@ -42,10 +41,8 @@ using (var context = new ExampleStoreDbContext())
     });
     store.SaveChanges();
 }
-using (var context = new ExampleStoreDbContext())
-{
-    stored = context.ConfigurationRules.Single(rule => rule.RuleType == descriptor.Key);
-}
+using var reader = new ExampleStoreDbContext();
+var stored = reader.ConfigurationRules.Single(rule => rule.RuleType == descriptor.Key);
 Console.WriteLine($"Stored rule {stored.Id}: {stored.RuleType} {stored.Configuration} as {stored.IssueType}");
 
 // 5. Run it on a validation context.

@@ -1,3 +1,5 @@
+using Skoruba.Duende.IdentityServer.Admin.EntityFramework.Admin.Storage.Entities;
+
 namespace Skoruba.Duende.IdentityServer.Admin.EntityFramework.Admin.Storage.ConfigurationRules;
 
 /// <summary>
@@ -47,11 +49,7 @@ public sealed class ConfigurationRuleDescriptor(
         /// </summary>
         public string Key { get; } = metadata.Key;
 
-        /// <summary>
-        /// The name resolves through the enclosing Skoruba namespace to the Entities enum, because
-        /// this file has no using for it.
-        /// </summary>
-        public Duende.IdentityServer.Admin.EntityFramework.Admin.Storage.Entities.ConfigurationResourceType ResourceType { get; } = metadata.ResourceType;
+        public ConfigurationResourceType ResourceType { get; } = metadata.ResourceType;
 
         public string DisplayName { get; } = metadata.DisplayName;
 

@@ -4,7 +4,7 @@ using Skoruba.Duende.IdentityServer.Admin.EntityFramework.Admin.Storage.Configur
 using Skoruba.Duende.IdentityServer.Admin.EntityFramework.Admin.Storage.Entities;
 using Skoruba.Duende.IdentityServer.Admin.EntityFramework.Admin.Storage.Interfaces;
 
-// 1. Check the rule keys given, as custom keys.
+// Check the rule keys given, as custom keys.
 string[] keys = args.Length > 0 ? args : ["Acme.ClientIdPrefix", "Acme.Billing.MaxClients", "Acme.Client-Prefix"];
 foreach (var key in keys)
 {
@@ -19,7 +19,7 @@ foreach (var key in keys)
     }
 }
 
-// 2 and 3. Describe the installation's own rule.
+// Describe the installation's own rule.
 var descriptor = new ConfigurationRuleDescriptor(typeof(ClientIdPrefixRule), new ClientIdPrefixRule(), isBuiltIn: false);
 Console.WriteLine($"Rule {descriptor.Key} ({descriptor.Metadata.ResourceType}, built-in: {descriptor.IsBuiltIn})");
 foreach (var parameter in descriptor.Metadata.Parameters)
@@ -27,7 +27,7 @@ foreach (var parameter in descriptor.Metadata.Parameters)
     Console.WriteLine($"  parameter {parameter.Name} ({parameter.Type}, default '{parameter.DefaultValue}')");
 }
 
-// 4. Store it in the rule table and read it back.
+// Store it in the rule table and read it back.
 using (var context = new ExampleStoreDbContext())
 {
     IAdminConfigurationStoreDbContext store = context;
@@ -45,7 +45,7 @@ using var reader = new ExampleStoreDbContext();
 var stored = reader.ConfigurationRules.Single(rule => rule.RuleType == descriptor.Key);
 Console.WriteLine($"Stored rule {stored.Id}: {stored.RuleType} {stored.Configuration} as {stored.IssueType}");
 
-// 5. Run it on a validation context.
+// Run it on a validation context.
 var validator = (IConfigurationRuleValidator)Activator.CreateInstance(descriptor.ImplementationType);
 var validationContext = new ValidationContext
 {
